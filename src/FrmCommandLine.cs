@@ -268,8 +268,8 @@ namespace AnotherEAC3toGUI
             m_hide = hide;
             m_runAutomatic = hide;
             AppSettings settings = new AppSettings();
-            // The path is stored with surrounding quotes and later passed as-is as the program to
-            // start.
+            // The path is shown with surrounding quotes, which are stripped again where the
+            // program is started.
             rtextEAC3toPath.Text = '"' + settings.EAC3toPath + '"';
 
             for (int i = 0; i < AppGlobals.logList.Count; i++)
@@ -720,7 +720,7 @@ namespace AnotherEAC3toGUI
                 // Only manual mode launches the tool. It is not waited on, and its working
                 // directory is the streams folder.
                 Process cmd = new Process();
-                ProcessStartInfo info = new ProcessStartInfo(rtextEAC3toPath.Text, rtextCommandLineArgs.Text);
+                ProcessStartInfo info = new ProcessStartInfo(rtextEAC3toPath.Text.Trim('"'), rtextCommandLineArgs.Text);
                 info.WindowStyle = ProcessWindowStyle.Normal;
                 info.WorkingDirectory = m_streamsFolder;
                 cmd.StartInfo = info;

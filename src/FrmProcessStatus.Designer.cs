@@ -43,7 +43,7 @@ namespace AnotherEAC3toGUI
             this.gbtnBack = new GlassButton();
             this.movieSearch = new MovieSearch();
             this.movieFound = new MovieFound();
-            this.moviesFound = new MoviesFound();
+            this.moviesFound = new MovieFound();
             this.movieImages = new MovieImages(this.components);
             this.tableLayoutPanel.SuspendLayout();
             this.tableLayoutPanelProgress.SuspendLayout();
@@ -322,7 +322,7 @@ namespace AnotherEAC3toGUI
         private GlassButton gbtnNext;
         private GlassButton gbtnBack;
         private GlassButton gbtnFinish;
-        private MoviesFound moviesFound;
+        private MovieFound moviesFound;
         private MovieFound movieFound;
         private System.Windows.Forms.ProgressBar progressBarDownload;
         private System.Windows.Forms.Label lblDownloadProcess;
