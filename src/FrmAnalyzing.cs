@@ -8,7 +8,9 @@ namespace AnotherEAC3toGUI
 {
     /// <summary>
     /// Modal wait dialog. It runs the tool once on a worker thread when its timer first fires, then
-    /// closes itself. Callers read EAC3toResponse and CancelledPressed once it has closed.
+    /// closes itself. Callers read EAC3toResponse and CancelledPressed once it has closed. The
+    /// constructors handle pending messages before they start the timer, so that it cannot fire
+    /// before the dialog is shown.
     /// </summary>
     public class FrmAnalyzing : Form
     {
@@ -33,8 +35,8 @@ namespace AnotherEAC3toGUI
         public FrmAnalyzing()
         {
             InitializeComponent();
-            timerStartAnalyzing.Enabled = true;
             Application.DoEvents();
+            timerStartAnalyzing.Enabled = true;
         }
 
         public FrmAnalyzing(string workingDirectory)
@@ -42,9 +44,8 @@ namespace AnotherEAC3toGUI
             InitializeComponent();
 
             m_workingDirectory = workingDirectory;
-            timerStartAnalyzing.Enabled = true;
-
             Application.DoEvents();
+            timerStartAnalyzing.Enabled = true;
         }
         public FrmAnalyzing(string workingDirectory, string EAC3toCommand)
         {
@@ -52,9 +53,8 @@ namespace AnotherEAC3toGUI
 
             m_workingDirectory = workingDirectory;
             m_EAC3toCommand = EAC3toCommand;
-            timerStartAnalyzing.Enabled = true;
-
             Application.DoEvents();
+            timerStartAnalyzing.Enabled = true;
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace AnotherEAC3toGUI {
                     foreach (MovieImageThumbnail imgThumb in m_movieImageThumbnail) {
                         if (imgThumb.SaveImageTag) {
                             imagesSaved = true;
-                            baseName = dlg.SelectedPath + "\\" + txtFileNamePrefix.Text;
+                            baseName = System.IO.Path.Combine(dlg.SelectedPath, txtFileNamePrefix.Text);
                             filename = baseName;
 
                             //ensure the filename is unique!

@@ -70,6 +70,19 @@ namespace AnotherEAC3toGUI.Tests
             });
         }
 
+        /// <summary>
+        /// Answers the next folder dialog with the folder and OK.
+        /// </summary>
+        public static void AnswerFolderBrowser(string folder)
+        {
+            WhenShown(form => form.GetType().Name == "DialogForm", form =>
+            {
+                FolderBrowserDialog dialog = Get<FolderBrowserDialog>(form, "owner");
+                dialog.SelectedPath = folder;
+                Click(dialog, "okButton");
+            });
+        }
+
         public static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
