@@ -367,6 +367,7 @@ namespace AnotherEAC3toGUI
             // lbTitles
             // 
             this.lbTitles.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            this.lbTitles.BackColor = System.Drawing.Color.White;
             this.lbTitles.Font = new System.Drawing.Font("Courier New", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lbTitles.Location = new System.Drawing.Point(10, 80);
             this.lbTitles.Name = "lbTitles";

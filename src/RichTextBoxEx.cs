@@ -13,17 +13,33 @@ namespace AnotherEAC3toGUI
         private List<LogLinkInfo> m_links = new List<LogLinkInfo>();
 
         /// <summary>
-        /// Appends the text underlined in blue and remembers where it stands.
+        /// Appends the text as a link and remembers where it stands.
         /// </summary>
         public void InsertLink(string text)
         {
-            int start = TextLength;
+            m_links.Add(new LogLinkInfo(text, text, TextLength));
             AppendText(text);
-            Select(start, text.Length);
+            if (IsHandleCreated)
+                ShowAsLink(m_links[m_links.Count - 1]);
+        }
+
+        /// <summary>
+        /// Underlines the link in blue. Under Mono the text box shows formatting only once it has a
+        /// window, so links inserted before that are formatted when it is created.
+        /// </summary>
+        private void ShowAsLink(LogLinkInfo link)
+        {
+            Select(link.LogLinkIndex, link.LogLinkText.Length);
             SelectionColor = Color.Blue;
             SelectionFont = new Font(Font, FontStyle.Underline);
             Select(TextLength, 0);
-            m_links.Add(new LogLinkInfo(text, text, start));
+        }
+
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            foreach (LogLinkInfo link in m_links)
+                ShowAsLink(link);
         }
 
         protected override void OnTextChanged(System.EventArgs e)
