@@ -11,12 +11,6 @@ namespace AnotherEAC3toGUI.Tests
 {
     public class MovieDbTests
     {
-        static MovieDbTests()
-        {
-            // Reaches Ui's set-up.
-            Assert.NotNull(Ui.Stubs);
-        }
-
         private static string Search(string name, out DataTable movies)
         {
             MovieSearch search = new MovieSearch();
