@@ -194,8 +194,7 @@ namespace AnotherEAC3toGUI
             if (frmCommandLine.AddBatchPressed)
             {
                 m_batch.Add(new string[] { m_streamFolder, frmCommandLine.CommandLineArgs, frmCommandLine.LogFileName });
-                gbtnRunBatch.Text = "Run Batch (" + m_batch.Count + ")";
-                gbtnRunBatch.Enabled = true;
+                ShowBatchCount();
             }
             else if (result == DialogResult.OK)
             {
@@ -220,8 +219,13 @@ namespace AnotherEAC3toGUI
         {
             RunCommands(m_batch, AppGlobals.NO_MOVIE_SEARCH);
             m_batch = new List<string[]>();
-            gbtnRunBatch.Text = "Run Batch (0)";
-            gbtnRunBatch.Enabled = false;
+            ShowBatchCount();
+        }
+
+        private void ShowBatchCount()
+        {
+            gbtnRunBatch.Text = "Run Batch (" + m_batch.Count + ")";
+            gbtnRunBatch.Enabled = m_batch.Count > 0;
         }
 
         /// <summary>
