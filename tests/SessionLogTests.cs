@@ -20,7 +20,7 @@ namespace AnotherEAC3toGUI.Tests
 
         internal static void EmptyGuiLogFolder()
         {
-            foreach (string file in Directory.GetFiles(Application.StartupPath + "/Logs/GUI"))
+            foreach (string file in Directory.GetFiles(Directory.CreateDirectory(Application.StartupPath + "/Logs/GUI").FullName))
                 File.Delete(file);
         }
 
