@@ -163,7 +163,6 @@ namespace AnotherEAC3toGUI
             this.gbtnViewImages.Size = new System.Drawing.Size(98, 25);
             this.gbtnViewImages.TabIndex = 8;
             this.gbtnViewImages.Text = "View Images";
-            this.gbtnViewImages.Visible = false;
             this.gbtnViewImages.Click += new System.EventHandler(this.gbtnViewImages_Click);
             // 
             // progressBarDownload
@@ -173,7 +172,6 @@ namespace AnotherEAC3toGUI
             this.progressBarDownload.Name = "progressBarDownload";
             this.progressBarDownload.Size = new System.Drawing.Size(166, 11);
             this.progressBarDownload.TabIndex = 6;
-            this.progressBarDownload.Visible = false;
             // 
             // lblDownloadProcess
             // 
@@ -184,7 +182,6 @@ namespace AnotherEAC3toGUI
             this.lblDownloadProcess.Size = new System.Drawing.Size(184, 18);
             this.lblDownloadProcess.TabIndex = 7;
             this.lblDownloadProcess.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.lblDownloadProcess.Visible = false;
             // 
             // gbtnFinish
             // 

@@ -486,6 +486,10 @@ namespace AnotherEAC3toGUI
         {
             // Each time the form is shown, the cancel state starts over.
             m_cancelPressed = false;
+            // Hidden here, not in the designer, so Mono gives them their anchor distances first.
+            gbtnViewImages.Visible = false;
+            progressBarDownload.Visible = false;
+            lblDownloadProcess.Visible = false;
         }
     }
 }
