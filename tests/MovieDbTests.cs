@@ -113,7 +113,7 @@ namespace AnotherEAC3toGUI.Tests
                 Ui.Click(status, "gbtnFinish");
                 Button viewImages = Ui.Get<Button>(status, "gbtnViewImages");
                 Assert.True(Ui.WaitFor(() => viewImages.Visible));
-                Assert.True(Ui.Get<SplitContainer>(status, "splitContainer1").Panel2.ClientRectangle.Contains(viewImages.Bounds));
+                Assert.True(viewImages.Parent.ClientRectangle.Contains(viewImages.Bounds));
                 Ui.WhenShown<FrmImageGallery>(gallery =>
                 {
                     thumbnails = Ui.Get<List<MovieImageThumbnail>>(gallery, "m_movieImageThumbnail").Count;
