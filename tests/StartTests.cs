@@ -13,6 +13,8 @@ namespace AnotherEAC3toGUI.Tests
             new AppSettings().DefaultLanguage = "German, French";
             string title = null;
             Ui.WhenShown<FrmMain>(main => { title = main.Text; main.Close(); });
+            AppGlobals.START_PATH = null;
+            Directory.Delete(Application.StartupPath + "/Logs/GUI", true);
 
             typeof(FrmMain).Assembly.EntryPoint.Invoke(null, null);
 
