@@ -19,7 +19,7 @@ namespace AnotherEAC3toGUI
             // Creates the subkey on first use; later OpenSubKey calls depend on it being there.
             // CreateSubKey on an existing key just opens it, so this is harmless on later runs.
             regKey = Registry.CurrentUser.OpenSubKey("SOFTWARE", true);
-            regKey.CreateSubKey(AppGlobals.AppName);
+            regKey.CreateSubKey(AppGlobals.AppName).Close();
             regKey.Close();
         }
 

@@ -71,7 +71,8 @@ namespace AnotherEAC3toGUI
                {
                    if (currentProcess.ProcessName == "PowerDVD")
                    {
-                       currentProcess.Kill();
+                       // A process that is exiting or may not be killed is left as it is.
+                       try { currentProcess.Kill(); } catch (Exception) { }
                    }
                }
            }
@@ -102,43 +103,50 @@ namespace AnotherEAC3toGUI
 
         private void runEAC3to()
         {
-
-            
-            Process eac3toProcess = new Process();
-            // With no command, the tool runs without arguments and its stdout is captured. With a
-            // command it is launched through the shell, which cannot redirect output, so only the
-            // log file feeds the response.
-            m_useShell = m_EAC3toCommand == string.Empty?false:true;
-            ProcessStartInfo eac3toStartInfo = m_EAC3toCommand == string.Empty ? new ProcessStartInfo(new AppSettings().EAC3toPath) : new ProcessStartInfo(new AppSettings().EAC3toPath, m_EAC3toCommand);
-            eac3toStartInfo.WorkingDirectory = m_workingDirectory;
-            eac3toStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            eac3toStartInfo.CreateNoWindow = true;
-            eac3toStartInfo.UseShellExecute = m_useShell;
-            eac3toStartInfo.RedirectStandardOutput = !m_useShell;
-
-            eac3toProcess.StartInfo = eac3toStartInfo;
-            eac3toProcess.Start();
-
-            // Output is read to the end before WaitForExit so that a full output pipe cannot stall
-            // the child process.
-            if (!m_useShell && m_EAC3toCommand.Length == 0)
+            // A tool that cannot be started is reported here, since an exception left on this
+            // thread would end the program. Cancel's abort is not an error.
+            try
             {
-                m_EAC33toResponse = eac3toProcess.StandardOutput.ReadToEnd();
-            }
+                Process eac3toProcess = new Process();
+                // With no command, the tool runs without arguments and its stdout is captured. With a
+                // command it is launched through the shell, which cannot redirect output, so only the
+                // log file feeds the response.
+                m_useShell = m_EAC3toCommand == string.Empty?false:true;
+                ProcessStartInfo eac3toStartInfo = m_EAC3toCommand == string.Empty ? new ProcessStartInfo(new AppSettings().EAC3toPath) : new ProcessStartInfo(new AppSettings().EAC3toPath, m_EAC3toCommand);
+                eac3toStartInfo.WorkingDirectory = m_workingDirectory;
+                eac3toStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                eac3toStartInfo.CreateNoWindow = true;
+                eac3toStartInfo.UseShellExecute = m_useShell;
+                eac3toStartInfo.RedirectStandardOutput = !m_useShell;
+
+                eac3toProcess.StartInfo = eac3toStartInfo;
+                eac3toProcess.Start();
+
+                // Output is read to the end before WaitForExit so that a full output pipe cannot stall
+                // the child process.
+                if (!m_useShell && m_EAC3toCommand.Length == 0)
+                {
+                    m_EAC33toResponse = eac3toProcess.StandardOutput.ReadToEnd();
+                }
             
-            eac3toProcess.WaitForExit();
+                eac3toProcess.WaitForExit();
+                eac3toProcess.Close();
 
-            //Load log files into EAC3toResponse
-            AppGlobals.readLogFile(Application.StartupPath + "\\log.txt");
+                //Load log files into EAC3toResponse
+                AppGlobals.readLogFile(Application.StartupPath + "\\log.txt");
 
-            // Log lines are joined with CRLF and no CRLF follows the last one; for example, lines
-            // "a" and "b" become "a\r\nb".
-            for (int i = 0; i < AppGlobals.logList.Count; i++)
+                // Log lines are joined with CRLF and no CRLF follows the last one; for example, lines
+                // "a" and "b" become "a\r\nb".
+                for (int i = 0; i < AppGlobals.logList.Count; i++)
+                {
+                    m_EAC33toResponse += AppGlobals.logList[i];
+                    if (i < AppGlobals.logList.Count - 1) m_EAC33toResponse += "\r\n";
+                }
+            }
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
-                m_EAC33toResponse += AppGlobals.logList[i];
-                if (i < AppGlobals.logList.Count - 1) m_EAC33toResponse += "\r\n";
+                AppGlobals.handleError(ex, true);
             }
-            
         }
 
         /// <summary>

@@ -280,12 +280,12 @@ namespace AnotherEAC3toGUI
                     lvStreamTracks.Columns[0].Text = AppGlobals.logList[i + 1];
                 }
 
-                // C# binds | tighter than &&. Keeps lines with ':' second or third (e.g. "1:" or
-                // "12:"), or indented lines that start with a space.
+                // Keeps lines with ':' second or third (e.g. "1:" or "12:"), or indented lines that
+                // start with a space. Each Substring is taken only where the line is long enough.
                 if (AppGlobals.logList[i].Length > 0 &&
-                AppGlobals.logList[i].Substring(1, 1) == ":" |
-                AppGlobals.logList[i].Substring(2, 1) == ":" |
-                AppGlobals.logList[i].Substring(0, 1) == " ")
+                (AppGlobals.logList[i].Length > 1 && AppGlobals.logList[i].Substring(1, 1) == ":" ||
+                AppGlobals.logList[i].Length > 2 && AppGlobals.logList[i].Substring(2, 1) == ":" ||
+                AppGlobals.logList[i].Substring(0, 1) == " "))
                 {
                     lvStreamTracks.Items.Add(AppGlobals.logList[i]);
                 }
@@ -413,15 +413,6 @@ namespace AnotherEAC3toGUI
                             }
                         }
                     }
-                    // Set once no audio has been picked after item i has been compared with the
-                    // first language. It is never cleared here, so it stays true even if a later
-                    // item is picked.
-                    if (detected == false && j == 0)
-                    {
-                        //Detection has failed see if we find a subtitle track in default language
-                        AddSubtitleInDefaultLanguage = true;
-
-                    }
                 }
                 // Every subtitle in the first default language is checked, regardless of audio
                 // detection.
@@ -456,6 +447,8 @@ namespace AnotherEAC3toGUI
                     }
                 }
             }
+            //Detection has failed see if we find a subtitle track in default language
+            AddSubtitleInDefaultLanguage = detected == false;
             return detected;
         }
 
@@ -474,8 +467,8 @@ namespace AnotherEAC3toGUI
             // Example: "D:\Movies\Film.mkv" gives containerName "Film.mkv" and folder "D:\Movies",
             // unless a separate work path is configured.
             string containerFolder = settings.WorkFileLocationDifferent ? settings.WorkPath : m_outputFile.Replace("\\" + containerName, String.Empty);
-            // Keeps text up to the first dot, so "Film.2010.mkv" gives "Film".
-            string containerNameNoExt = containerName.Split(new char[] { '.' })[0];
+            // Drops only the extension, so "Film.2010.mkv" gives "Film.2010".
+            string containerNameNoExt = Path.GetFileNameWithoutExtension(containerName);
           // The command starts with the quoted source folder followed by the caller's track list.
           string strTrackList = '"' + m_streamsFolder + '"' + " " + m_selectedTrackList;
           int indexOfCoreMasterTrack = -1;
@@ -484,8 +477,8 @@ namespace AnotherEAC3toGUI
             {
               if (arrItem.Checked == true)
               {
-                // Example: "3: AC3, English" gives "3".
-                string strTrackNumber = arrItem.Text.Substring(0, arrItem.Text.IndexOf(':'));
+                // Example: "3: AC3, English" gives "3". An indented line without a colon gives "".
+                string strTrackNumber = arrItem.Text.Substring(0, Math.Max(arrItem.Text.IndexOf(':'), 0));
                 // Indented lines emit no "n:" token of their own. Their output name follows the
                 // parent's token.
                 if (arrItem.Text.Substring(0, 1) != " ")
@@ -532,9 +525,13 @@ namespace AnotherEAC3toGUI
                 else if (arrItem.Text.Contains("(core"))
                 {
                   // The parent master track is the item just above the core line and is forced
-                  // checked.
+                  // checked. If it was not, the command is built again with it.
                   indexOfCoreMasterTrack = arrItem.Index - 1;
-                  lvStreamTracks.Items[indexOfCoreMasterTrack].Checked = true;
+                  if (!lvStreamTracks.Items[indexOfCoreMasterTrack].Checked)
+                  {
+                    lvStreamTracks.Items[indexOfCoreMasterTrack].Checked = true;
+                    return BuildCommandLine();
+                  }
                     if (settings.AudioType != AudioOptions.FLACwithCore)
                     {
                         // Acts on the whole string built so far, so every output name already
@@ -567,7 +564,11 @@ namespace AnotherEAC3toGUI
                 else if (arrItem.Text.Contains("(embedded"))
                 {
                     indexOfCoreMasterTrack = arrItem.Index - 1;
-                  lvStreamTracks.Items[indexOfCoreMasterTrack].Checked = true;
+                  if (!lvStreamTracks.Items[indexOfCoreMasterTrack].Checked)
+                  {
+                    lvStreamTracks.Items[indexOfCoreMasterTrack].Checked = true;
+                    return BuildCommandLine();
+                  }
                     if (settings.AudioType != AudioOptions.FLACwithCore)
                     {
                         // Acts on the whole string built so far, so every output name already
@@ -725,6 +726,7 @@ namespace AnotherEAC3toGUI
                 info.WorkingDirectory = m_streamsFolder;
                 cmd.StartInfo = info;
                 cmd.Start();
+                cmd.Close();
             }
             // In automatic mode the caller reads CommandLineArgs after OK.
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -735,8 +737,9 @@ namespace AnotherEAC3toGUI
         {
             if (CountAudioTracks() > 1 && m_runAutomatic)
             {
-                //For automatic remuxing we want to make sure we only show one audio track
-                if (m_runAutomatic == false)
+                //For automatic remuxing we want to make sure we only show one audio track, once the
+                //dialog is shown for manual selection
+                if (m_hide == false)
                 {
                     System.Windows.Forms.MessageBox.Show("For automatic remuxing, only select one audio track!", AppGlobals.AppName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                     gbtnRunCommand.Enabled = false;

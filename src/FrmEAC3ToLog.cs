@@ -80,8 +80,8 @@ namespace AnotherEAC3toGUI
             try
             {
                 // FileMode.Open throws if the file is missing. The error goes to handleError and
-                // the form opens empty.
-                System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Open);
+                // the form opens empty. The file is only read, and may still be open for writing.
+                System.IO.FileStream stream = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                 System.IO.StreamReader reader = new System.IO.StreamReader(stream);
                 m_text = reader.ReadToEnd();
                 this.richTextBox.Text = m_text;
@@ -106,7 +106,8 @@ namespace AnotherEAC3toGUI
        
         private void gbtnCopyClipboard_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(m_text);
+            // The clipboard takes no empty text, as when the log could not be read.
+            if (!String.IsNullOrEmpty(m_text)) Clipboard.SetText(m_text);
         }
 
         /// <summary>

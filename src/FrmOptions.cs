@@ -755,6 +755,7 @@ namespace AnotherEAC3toGUI
 			{
 				// First cancel with no earlier change swaps in a fresh advanced-options form, so
 				// edits made before cancelling are dropped.
+				this.frmAdvancedOptions.Dispose();
 				this.frmAdvancedOptions = new FrmAdvancedOptions();
 			}
 			else

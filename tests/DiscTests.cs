@@ -71,6 +71,25 @@ namespace AnotherEAC3toGUI.Tests
         }
 
         [Fact]
+        public void AToolThatCannotStartIsReportedAndTheProgramGoesOn()
+        {
+            AppSettings settings = new AppSettings();
+            string eac3to = settings.EAC3toPath;
+            settings.EAC3toPath = Path.Combine(Ui.Stubs, "missing");
+            string error = null;
+            Ui.AnswerMessageBox(DialogResult.OK, text => error = text);
+            try
+            {
+                new FrmAnalyzing(Ui.Disc, '"' + Ui.Disc + '"').ShowDialog();
+            }
+            finally
+            {
+                settings.EAC3toPath = eac3to;
+            }
+            Assert.NotNull(error);
+        }
+
+        [Fact]
         public void OpenDiscListsTheTitles()
         {
             FrmMain main = new FrmMain();
@@ -91,6 +110,40 @@ namespace AnotherEAC3toGUI.Tests
             Assert.Equal("\"" + Ui.Disc + "\" 2) 1: \"" + Out("Movie - Chapters.txt") + "\" 2: \"" + Out("Movie 1080p VC-1.mkv") +
                 "\" 3: \"" + Out("Movie - 3 AC3.ac3") + "\" 5: \"" + Out("Movie - 5 English Subtitle.sup") +
                 "\" -log=\"" + Out("Movie - Log.txt") + "\"", CommandFor(2));
+        }
+
+        [Fact]
+        public void CheckingACoreLineBuildsItsMasterIntoTheCommandAndKeepsDotsInTheName()
+        {
+            string command = null;
+            bool addSubtitle = true, masterChecked = false;
+            SelectTracks(1, "Film.2010", tracks =>
+            {
+                addSubtitle = tracks.AddSubtitleInDefaultLanguage;
+                ListView list = Ui.Get<ListView>(tracks, "lvStreamTracks");
+                list.Items[2].Checked = false;
+                list.Items[3].Checked = true;
+                masterChecked = list.Items[2].Checked;
+                command = tracks.CommandLineArgs;
+                tracks.Close();
+            }).Close();
+            Assert.False(addSubtitle);
+            Assert.True(masterChecked);
+            Assert.Contains(" 3: \"" + Out("Film.2010 - 3 DTS Core.dts") + "\" -core 5:", command);
+            Assert.EndsWith("-log=\"" + Out("Film.2010 - Log.txt") + "\"", command);
+        }
+
+        [Fact]
+        public void ShortLinesAreSkippedAndASubTrackWithoutColonBuilds()
+        {
+            AppGlobals.logList.Clear();
+            AppGlobals.logList.AddRange(new[] { "1: Chapters, 16 chapters", "2: DTS Master Audio, English, 5.1 channels", "ok", "   joined from 2 files" });
+            FrmCommandLine tracks = new FrmCommandLine(Ui.Disc, "1)", Out("Movie.mkv"), false);
+            ListView list = Ui.Get<ListView>(tracks, "lvStreamTracks");
+            Assert.Equal(3, list.Items.Count);
+            list.Items[2].Checked = true;
+            Assert.Contains(" 2: \"" + Out("Movie - 2 DTS Master.flac") + "\" \"" + Out("Movie -  joined from 2 files.ac3") + "\"", tracks.CommandLineArgs);
+            tracks.Dispose();
         }
 
         [Theory]
@@ -180,6 +233,34 @@ namespace AnotherEAC3toGUI.Tests
             Assert.True(File.Exists(Path.Combine(m_output, "Blade Runner - 3 DTS Master.flac")));
             status.Close();
             main.Close();
+        }
+
+        [Fact]
+        public void ArchiveWithNoTrackDetectedAllowsOneAudioTrackOnly()
+        {
+            new AppSettings().DefaultLanguage = "Spanish";
+            Program.LoadSettings();
+            FrmMain main = MainWithTitle(1, "Movie");
+            string detection = null, warning = null;
+            bool addSubtitle = false, runEnabled = true;
+            Ui.AnswerMessageBox(DialogResult.OK, text => detection = text);
+            Ui.WhenShown<FrmCommandLine>(tracks =>
+            {
+                addSubtitle = tracks.AddSubtitleInDefaultLanguage;
+                ListView list = Ui.Get<ListView>(tracks, "lvStreamTracks");
+                list.Items[2].Checked = true;
+                Ui.AnswerMessageBox(DialogResult.OK, text => warning = text);
+                list.Items[4].Checked = true;
+                runEnabled = Ui.Get<Button>(tracks, "gbtnRunCommand").Enabled;
+                Ui.Click(tracks, "gbtnAddBatch");
+            });
+            Ui.Click(main, "gbtnArchive");
+            main.Close();
+            Assert.Contains("Unable to detect audio track", detection);
+            Assert.True(addSubtitle);
+            Assert.Contains("only select one audio track", warning);
+            Assert.False(runEnabled);
+            Assert.Empty(Application.OpenForms.OfType<FrmProcessStatus>());
         }
 
         [Fact]

@@ -50,7 +50,10 @@ namespace AnotherEAC3toGUI.Tests
                 ClickLink(box, shownText.IndexOf(eac3toLog) + 1);
                 log.Close();
             });
-            Ui.Click(main, "gbtnLog");
+            string error = null;
+            using (new FileStream(eac3toLog, FileMode.Open, FileAccess.Write, FileShare.Read))
+            using (Ui.AnswerMessageBox(DialogResult.OK, text => error = text))
+                Ui.Click(main, "gbtnLog");
             main.Close();
 
             Assert.StartsWith("Log 1 of 1 - Date: ", title);
@@ -61,6 +64,20 @@ namespace AnotherEAC3toGUI.Tests
             Assert.DoesNotContain("[URL=", shownText);
             Assert.Equal(eac3toLog, clicked);
             Assert.Equal("eac3to's own log", eac3toLogShown);
+            Assert.Null(error);
+        }
+
+        [Fact]
+        public void AMissingEac3toLogOpensEmptyAndCopiesNothing()
+        {
+            string error = null;
+            Ui.AnswerMessageBox(DialogResult.OK, text => error = text);
+            FrmEAC3ToLog viewer = new FrmEAC3ToLog(Path.Combine(Ui.TempFolder(), "Movie - Log.txt"));
+            Assert.NotNull(error);
+            viewer.Show();
+            Ui.Click(viewer, "gbtnCopyClipboard");
+            Assert.Equal("", Ui.Get<RichTextBox>(viewer, "richTextBox").Text);
+            viewer.Dispose();
         }
     }
 }

@@ -34,9 +34,10 @@ namespace AnotherEAC3toGUI.Tests
         }
 
         /// <summary>
-        /// Runs answer on the first shown form that matches, once.
+        /// Runs answer on the first shown form that matches, once; disposing the timer returned
+        /// stops the wait.
         /// </summary>
-        public static void WhenShown(Func<Form, bool> match, Action<Form> answer)
+        public static System.Windows.Forms.Timer WhenShown(Func<Form, bool> match, Action<Form> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
@@ -51,6 +52,7 @@ namespace AnotherEAC3toGUI.Tests
                     }
             };
             timer.Start();
+            return timer;
         }
 
         public static void WhenShown<T>(Action<T> answer) where T : Form
@@ -61,9 +63,9 @@ namespace AnotherEAC3toGUI.Tests
         /// <summary>
         /// Answers the next message box with the given button and hands on its text.
         /// </summary>
-        public static void AnswerMessageBox(DialogResult result, Action<string> text = null)
+        public static System.Windows.Forms.Timer AnswerMessageBox(DialogResult result, Action<string> text = null)
         {
-            WhenShown(form => form.GetType().Name == "MessageBoxForm", form =>
+            return WhenShown(form => form.GetType().Name == "MessageBoxForm", form =>
             {
                 if (text != null) text(form.Text + ": " + Get<string>(form, "msgbox_text"));
                 form.DialogResult = result;
