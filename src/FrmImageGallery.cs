@@ -172,6 +172,8 @@ namespace AnotherEAC3toGUI {
                 }
             } catch (Exception ex) {
                 AppGlobals.handleError(ex, true);
+            } finally {
+                dlg.Dispose();
             }
         }
 

@@ -203,6 +203,7 @@ namespace AnotherEAC3toGUI
                 movieSearch.Visible = true;
                 moviesFound.Visible = false;
                 gbtnBack.Enabled = false;
+                gbtnFinish.Enabled = false;
                 Cursor = Cursors.Default;
                 return;
             }
@@ -378,7 +379,7 @@ namespace AnotherEAC3toGUI
             moviedbMovieName = moviedbMovieName.Replace("/", " - ");
             moviedbMovieName = moviedbMovieName.Replace('*', ' ');
             moviedbMovieName = moviedbMovieName.Replace('?', ' ');
-            moviedbMovieName = moviedbMovieName.Replace('*', ' ');
+            moviedbMovieName = moviedbMovieName.Replace('|', ' ');
             moviedbMovieName = moviedbMovieName.Replace('"', ' ');
             moviedbMovieName = moviedbMovieName.Replace('<', ' ');
             moviedbMovieName = moviedbMovieName.Replace('>', ' ');
@@ -480,6 +481,7 @@ namespace AnotherEAC3toGUI
             // well.
             m_frmImageGallery = new FrmImageGallery(m_movieInfo.MovieName, movieImages);
             m_frmImageGallery.ShowDialog(this);
+            m_frmImageGallery.Dispose();
         }
 
         private void FrmProcessStatus_Load(object sender, EventArgs e)

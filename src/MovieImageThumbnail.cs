@@ -107,6 +107,7 @@ namespace AnotherEAC3toGUI
         {
             FrmFullSizeImage form = new FrmFullSizeImage(this.m_fullImage);
             form.ShowDialog(this);
+            form.Dispose();
         }
 
 
@@ -154,9 +155,9 @@ namespace AnotherEAC3toGUI
             }
             set
             {
-                // Height must still be the old value here. Example: height 270 and a 200-pixel
-                // image give Top 70 and Height 200, so the bottom edge sits at 270.
-                this.pbThumbNail.Top = this.pbThumbNail.Height - value.Height;
+                // Height must still be the old value here. Example: Top 17, height 270 and a
+                // 200-pixel image give Top 87 and Height 200, so the bottom edge stays at 287.
+                this.pbThumbNail.Top += this.pbThumbNail.Height - value.Height;
                 this.pbThumbNail.Height = value.Height;
                 this.pbThumbNail.Image = value;
             }

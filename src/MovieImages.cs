@@ -104,8 +104,8 @@ namespace AnotherEAC3toGUI
 
         /// <summary>
         /// Runs on the caller's thread and blocks on the network lookup. A null data set throws
-        /// before the clear, so the previous list stays. A result with no "image" table clears the
-        /// list and then throws.
+        /// before the clear, so the previous list stays. A result with no "image" table leaves the
+        /// list empty.
         /// </summary>
         private void GetMovieImageList()
         {
@@ -137,6 +137,8 @@ namespace AnotherEAC3toGUI
                     m_imageFilter = ImageFilter.AllImages;
                 }
 
+                if (movieImageTable == null)
+                    return;
                 foreach (DataRow row in movieImageTable.Rows)
                 {
                     switch (m_imageFilter)
@@ -204,8 +206,8 @@ namespace AnotherEAC3toGUI
 
         /// <summary>
         /// Each call starts another thread over the same shared list, and only the latest thread is
-        /// kept for StopDownLoad. Setting MovieID while one runs changes the list under its
-        /// foreach, which then throws.
+        /// kept for StopDownLoad. A thread goes through the entries the list held when it started,
+        /// so setting MovieID while one runs does not disturb it.
         /// </summary>
         public void GetImages()
         {
@@ -224,16 +226,16 @@ namespace AnotherEAC3toGUI
             {
                 int imageCount = 0;
 
-                foreach (MovieImageInfo imgInfo in m_movieImageInfoList)
+                foreach (MovieImageInfo imgInfo in m_movieImageInfoList.ToArray())
                 {
                     if (ImageDownloadStarted != null)
                     {
                         ImageDownloadStarted(this, new ImageDownloadInfoArgs(imageCount + 1));
                     }
                     byte[] imageData = theMovieDbSearch.GetBytesFromUrl(imgInfo.URL);
+                    // The stream stays open, since the image reads from it for as long as it lives.
                     MemoryStream ms = new MemoryStream(imageData);
                     Image img = Image.FromStream(ms);
-                    ms.Close();
                     imgInfo.Img = img;
 
                     // The test uses the size reported by the lookup, not the decoded image. If
@@ -262,9 +264,10 @@ namespace AnotherEAC3toGUI
                     AllImagesDownloaded(this, new ImageDownloadInfoArgs(m_movieImageInfoList.Count));
                 }
             }
-            catch (Exception ex)
+            // An exception left on this thread would end the program. Stopping is not an error.
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
-                throw ex;
+                AppGlobals.handleError(ex, true);
             }
 
         }

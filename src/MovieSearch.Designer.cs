@@ -143,6 +143,7 @@ namespace AnotherEAC3toGUI
         {
             try
             {
+                m_theMovieDBNotFound = false;
                 m_movieTable = theMovieDbSearch.getMovieDataSet(MovieSearchTypes.MovieSearch,
                                                         txtMovieName.Text).Tables["movie"];
 
@@ -174,7 +175,9 @@ namespace AnotherEAC3toGUI
             }
             catch
             {
+                // No data set: the lookup itself failed.
                 m_theMovieDBNotFound = true;
+                lblError.Text = "Search failed....Try again!";
             }
         }
     }

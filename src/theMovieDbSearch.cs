@@ -51,9 +51,11 @@ namespace AnotherEAC3toGUI
                         xml = reader.ReadToEnd();
                     }
 
-                    StreamWriter sw = new StreamWriter(tempfile);
-                    sw.Write(xml);
-                    sw.Close();
+                    // Closed even when the write fails, so the catch can delete the file.
+                    using (StreamWriter sw = new StreamWriter(tempfile))
+                    {
+                        sw.Write(xml);
+                    }
 
                     fs1 = new FileStream(tempfile, FileMode.Open);
                     DataSet ds = new DataSet();

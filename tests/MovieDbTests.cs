@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using Xunit;
 
@@ -39,6 +40,30 @@ namespace AnotherEAC3toGUI.Tests
             Assert.Null(movies);
         }
 
+        [Fact]
+        public void AFailedLookupIsShownAndTheNextSearchFinds()
+        {
+            MovieSearch search = new MovieSearch();
+            Label error = Ui.Get<Label>(search, "lblError");
+            search.MovieName = "Blade Runner";
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+            try
+            {
+                search.gbtnSearch_Click(search, EventArgs.Empty);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+            }
+            Assert.True(search.TheMovieDBNotFound);
+            Assert.NotEqual("", error.Text);
+
+            search.gbtnSearch_Click(search, EventArgs.Empty);
+            Assert.False(search.TheMovieDBNotFound);
+            Assert.Equal("", error.Text);
+        }
+
         [Theory]
         [InlineData(false, false, "185x278 1000x1500 1920x1080 92x138")]
         [InlineData(true, false, "1000x1500")]
@@ -61,6 +86,39 @@ namespace AnotherEAC3toGUI.Tests
             Assert.Equal(kept, string.Join(" ", images.MovieImageList.Select(i => i.Img.Width + "x" + i.Img.Height)));
             foreach (MovieImageInfo image in images.MovieImageList)
                 Assert.True(image.ImgThumbnail.Width <= 185 && image.ImgThumbnail.Height <= 270);
+        }
+
+        [Fact]
+        public void AnImageThatFailsToDownloadIsReported()
+        {
+            MovieImages images = new MovieImages();
+            images.MovieID = "348";
+            images.MovieImageList[0].URL += ".missing";
+            string error = null;
+            System.Windows.Forms.Timer answer = Ui.AnswerMessageBox(DialogResult.OK, text => error = text);
+            images.GetImages();
+            Assert.True(Ui.WaitFor(() => error != null, 10));
+            answer.Dispose();
+            Assert.Contains("404", error);
+        }
+
+        [Fact]
+        public void SettingTheMovieDuringADownloadLeavesTheDownloadRunning()
+        {
+            MovieImages images = new MovieImages();
+            images.MovieID = "348";
+            List<MovieImageInfo> first = images.MovieImageList.ToList();
+            bool done = false;
+            string error = null;
+            images.ImageDownloadFinished += (sender, e) => { if (e.DownloadCount == 1) images.MovieID = "679"; };
+            images.AllImagesDownloaded += delegate { done = true; };
+            using (Ui.AnswerMessageBox(DialogResult.OK, text => error = text))
+            {
+                images.GetImages();
+                Assert.True(Ui.WaitFor(() => done || error != null));
+            }
+            Assert.Null(error);
+            Assert.All(first, image => Assert.NotNull(image.Img));
         }
 
         [Fact]
@@ -100,6 +158,12 @@ namespace AnotherEAC3toGUI.Tests
             {
                 MovieSearch search = Ui.Get<MovieSearch>(status, "movieSearch");
                 MovieFound found = Ui.Get<MovieFound>(status, "moviesFound");
+                Button finish = Ui.Get<Button>(status, "gbtnFinish");
+                search.MovieName = "Blade Runner";
+                Ui.Click(search, "gbtnSearch");
+                Assert.True(finish.Enabled);
+                Ui.Click(status, "gbtnBack");
+                Assert.False(finish.Enabled);
                 search.MovieName = "alien";
                 Ui.Click(search, "gbtnSearch");
                 shown.Add(found.MovieName);
