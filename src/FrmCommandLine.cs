@@ -665,13 +665,6 @@ namespace AnotherEAC3toGUI
               }
             }
 
-            // Rechecks the parent of the last core or embedded line seen, so it cannot be left
-            // unchecked while its child is extracted.
-            if (indexOfCoreMasterTrack > -1)
-            {
-                // Ensure that we check the master stream of the core track
-                lvStreamTracks.Items[indexOfCoreMasterTrack].Checked = true;
-            }
             LogFileName = containerFolder + '\\' + containerNameNoExt + AppGlobals.LogSuffix;
             // The log option is always appended last.
             strTrackList = strTrackList + " -log=" + '"' + LogFileName + '"';
