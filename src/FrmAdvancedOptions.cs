@@ -19,7 +19,7 @@ namespace AnotherEAC3toGUI
         private GlassButton btnCancel;
         private GlassButton btnOK;
         public CheckBox chkBxUseOtherLocationForWorkFiles;
-        private GroupBox gbDefaultOutputPath;
+        private GroupBox gbWorkFileLocation;
         public TextBox txtWorkFolder;
         private GlassButton gbtnBrowseWorkFolder;
         private Label lblIfSubtitle;
@@ -27,7 +27,7 @@ namespace AnotherEAC3toGUI
         public NumericUpDown numUDCaptionSizeDivider;
         public CheckBox chkBxKillPowerDVD;
         public CheckBox chkBxAskDefaultFolder;
-        private Label label1;
+        private Label lblThreadPriority;
         public ComboBox cbThreadPriority;
         protected override void Dispose(bool disposing)
         {
@@ -44,7 +44,7 @@ namespace AnotherEAC3toGUI
         private void InitializeComponent()
         {
             this.chkBxUseOtherLocationForWorkFiles = new System.Windows.Forms.CheckBox();
-            this.gbDefaultOutputPath = new System.Windows.Forms.GroupBox();
+            this.gbWorkFileLocation = new System.Windows.Forms.GroupBox();
             this.txtWorkFolder = new System.Windows.Forms.TextBox();
             this.gbtnBrowseWorkFolder = new AnotherEAC3toGUI.GlassButton();
             this.numUDCaptionSizeDivider = new System.Windows.Forms.NumericUpDown();
@@ -53,10 +53,10 @@ namespace AnotherEAC3toGUI
             this.chkBxKillPowerDVD = new System.Windows.Forms.CheckBox();
             this.chkBxAskDefaultFolder = new System.Windows.Forms.CheckBox();
             this.cbThreadPriority = new System.Windows.Forms.ComboBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblThreadPriority = new System.Windows.Forms.Label();
             this.btnCancel = new AnotherEAC3toGUI.GlassButton();
             this.btnOK = new AnotherEAC3toGUI.GlassButton();
-            this.gbDefaultOutputPath.SuspendLayout();
+            this.gbWorkFileLocation.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numUDCaptionSizeDivider)).BeginInit();
             this.SuspendLayout();
             // 
@@ -72,17 +72,17 @@ namespace AnotherEAC3toGUI
             this.chkBxUseOtherLocationForWorkFiles.UseVisualStyleBackColor = true;
             this.chkBxUseOtherLocationForWorkFiles.CheckedChanged += new System.EventHandler(this.chkBxUseOtherLocationForWorkFiles_CheckedChanged);
             // 
-            // gbDefaultOutputPath
+            // gbWorkFileLocation
             // 
-            this.gbDefaultOutputPath.Controls.Add(this.txtWorkFolder);
-            this.gbDefaultOutputPath.Controls.Add(this.gbtnBrowseWorkFolder);
-            this.gbDefaultOutputPath.ForeColor = System.Drawing.Color.White;
-            this.gbDefaultOutputPath.Location = new System.Drawing.Point(12, 36);
-            this.gbDefaultOutputPath.Name = "gbDefaultOutputPath";
-            this.gbDefaultOutputPath.Size = new System.Drawing.Size(463, 43);
-            this.gbDefaultOutputPath.TabIndex = 44;
-            this.gbDefaultOutputPath.TabStop = false;
-            this.gbDefaultOutputPath.Text = "Work file location";
+            this.gbWorkFileLocation.Controls.Add(this.txtWorkFolder);
+            this.gbWorkFileLocation.Controls.Add(this.gbtnBrowseWorkFolder);
+            this.gbWorkFileLocation.ForeColor = System.Drawing.Color.White;
+            this.gbWorkFileLocation.Location = new System.Drawing.Point(12, 36);
+            this.gbWorkFileLocation.Name = "gbWorkFileLocation";
+            this.gbWorkFileLocation.Size = new System.Drawing.Size(463, 43);
+            this.gbWorkFileLocation.TabIndex = 44;
+            this.gbWorkFileLocation.TabStop = false;
+            this.gbWorkFileLocation.Text = "Work file location";
             // 
             // txtWorkFolder
             // 
@@ -172,16 +172,16 @@ namespace AnotherEAC3toGUI
             this.cbThreadPriority.Size = new System.Drawing.Size(121, 21);
             this.cbThreadPriority.TabIndex = 50;
             // 
-            // label1
+            // lblThreadPriority
             // 
-            this.label1.AutoSize = true;
-            this.label1.ForeColor = System.Drawing.Color.White;
-            this.label1.Location = new System.Drawing.Point(54, 184);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(172, 13);
-            this.label1.TabIndex = 51;
-            this.label1.Text = "EAC3to/MKVMerge Thread Priority";
-            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblThreadPriority.AutoSize = true;
+            this.lblThreadPriority.ForeColor = System.Drawing.Color.White;
+            this.lblThreadPriority.Location = new System.Drawing.Point(54, 184);
+            this.lblThreadPriority.Name = "lblThreadPriority";
+            this.lblThreadPriority.Size = new System.Drawing.Size(172, 13);
+            this.lblThreadPriority.TabIndex = 51;
+            this.lblThreadPriority.Text = "EAC3to/MKVMerge Thread Priority";
+            this.lblThreadPriority.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // btnCancel
             // 
@@ -210,7 +210,7 @@ namespace AnotherEAC3toGUI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
             this.ClientSize = new System.Drawing.Size(499, 265);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblThreadPriority);
             this.Controls.Add(this.cbThreadPriority);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.chkBxAskDefaultFolder);
@@ -220,7 +220,7 @@ namespace AnotherEAC3toGUI
             this.Controls.Add(this.lblIfSubtitle);
             this.Controls.Add(this.numUDCaptionSizeDivider);
             this.Controls.Add(this.chkBxUseOtherLocationForWorkFiles);
-            this.Controls.Add(this.gbDefaultOutputPath);
+            this.Controls.Add(this.gbWorkFileLocation);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -229,8 +229,8 @@ namespace AnotherEAC3toGUI
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Advanced Options";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmAdvancedOptions_FormClosing);
-            this.gbDefaultOutputPath.ResumeLayout(false);
-            this.gbDefaultOutputPath.PerformLayout();
+            this.gbWorkFileLocation.ResumeLayout(false);
+            this.gbWorkFileLocation.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numUDCaptionSizeDivider)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

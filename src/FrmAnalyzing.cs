@@ -20,7 +20,7 @@ namespace AnotherEAC3toGUI
         private PictureBox pictureBox1;
         private TableLayoutPanel tableLayoutPanel4;
         private GlassButton gbtnCancel;
-        protected string m_EAC33toResponse = string.Empty;
+        protected string m_EAC3toResponse = string.Empty;
         protected bool m_CancelledPressed;
         protected string m_workingDirectory = string.Empty;
         protected string m_EAC3toCommand = string.Empty;
@@ -126,7 +126,7 @@ namespace AnotherEAC3toGUI
                 // the child process.
                 if (!m_useShell && m_EAC3toCommand.Length == 0)
                 {
-                    m_EAC33toResponse = eac3toProcess.StandardOutput.ReadToEnd();
+                    m_EAC3toResponse = eac3toProcess.StandardOutput.ReadToEnd();
                 }
             
                 eac3toProcess.WaitForExit();
@@ -139,8 +139,8 @@ namespace AnotherEAC3toGUI
                 // "a" and "b" become "a\r\nb".
                 for (int i = 0; i < AppGlobals.logList.Count; i++)
                 {
-                    m_EAC33toResponse += AppGlobals.logList[i];
-                    if (i < AppGlobals.logList.Count - 1) m_EAC33toResponse += "\r\n";
+                    m_EAC3toResponse += AppGlobals.logList[i];
+                    if (i < AppGlobals.logList.Count - 1) m_EAC3toResponse += "\r\n";
                 }
             }
             catch (Exception ex) when (!(ex is ThreadAbortException))
@@ -154,7 +154,7 @@ namespace AnotherEAC3toGUI
         /// </summary>
         public string EAC3toResponse
         {
-            get { return m_EAC33toResponse + "\r\n"; }
+            get { return m_EAC3toResponse + "\r\n"; }
         }
 
         /// <summary>

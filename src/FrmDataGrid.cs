@@ -48,12 +48,12 @@ namespace AnotherEAC3toGUI
         private void btnSearch_Click(object sender, EventArgs e)
         {
             // The id option runs the image lookup, not a movie lookup by id.
-            MovieSearchTypes gsType = MovieSearchTypes.MovieSearch;
+            MovieSearchTypes searchType = MovieSearchTypes.MovieSearch;
             if (rbMovieID.Checked)
             {
-                gsType = MovieSearchTypes.ImageSearch;
+                searchType = MovieSearchTypes.ImageSearch;
             }
-            m_dataSet = theMovieDbSearch.getMovieDataSet(gsType, txtSearchString.Text);
+            m_dataSet = theMovieDbSearch.getMovieDataSet(searchType, txtSearchString.Text);
 
             // The combo lists only the tables from the latest search, matching the m_dataSet read
             // on selection.

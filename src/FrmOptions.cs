@@ -651,49 +651,49 @@ namespace AnotherEAC3toGUI
 
 		private void btnBrowseEAC3To_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog ebf = new OpenFileDialog();
+			OpenFileDialog fileDialog = new OpenFileDialog();
 
-			ebf.DefaultExt = ".exe";
-			ebf.FileName = "eac3to.exe";
+			fileDialog.DefaultExt = ".exe";
+			fileDialog.FileName = "eac3to.exe";
 			if (File.Exists(this.txtEAC3toPath.Text))
 			{
 				// Start browsing in the current tool's folder only when that file exists.
 				// Otherwise the dialog picks its own start folder.
-				ebf.InitialDirectory = new FileInfo(this.txtEAC3toPath.Text).DirectoryName;
+				fileDialog.InitialDirectory = new FileInfo(this.txtEAC3toPath.Text).DirectoryName;
 			}
-			ebf.Filter = "Application|*.exe; |All Files|*.*";
-			if (ebf.ShowDialog(this) == DialogResult.OK)
-				this.txtEAC3toPath.Text = ebf.FileName;
+			fileDialog.Filter = "Application|*.exe; |All Files|*.*";
+			if (fileDialog.ShowDialog(this) == DialogResult.OK)
+				this.txtEAC3toPath.Text = fileDialog.FileName;
 		}
 		private void btnBrowseBDSup2Sub_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog ebf = new OpenFileDialog();
+			OpenFileDialog fileDialog = new OpenFileDialog();
 
-			ebf.DefaultExt = ".jar";
+			fileDialog.DefaultExt = ".jar";
 			if (File.Exists(this.txtBDSup2SubPath.Text))
 			{
-				ebf.InitialDirectory = new FileInfo(this.txtBDSup2SubPath.Text).DirectoryName;
+				fileDialog.InitialDirectory = new FileInfo(this.txtBDSup2SubPath.Text).DirectoryName;
 			}
-			ebf.FileName = "BDSup2Sub.jar";
-			ebf.Filter = "Java Apps|*.jar; |All Files|*.*";
-			if (ebf.ShowDialog(this) == DialogResult.OK)
-				this.txtBDSup2SubPath.Text = ebf.FileName;
+			fileDialog.FileName = "BDSup2Sub.jar";
+			fileDialog.Filter = "Java Apps|*.jar; |All Files|*.*";
+			if (fileDialog.ShowDialog(this) == DialogResult.OK)
+				this.txtBDSup2SubPath.Text = fileDialog.FileName;
 
 		}
 
 		private void btnBrowseMKVMerge_Click(object sender, EventArgs e)
 		{
-			OpenFileDialog ebf = new OpenFileDialog();
+			OpenFileDialog fileDialog = new OpenFileDialog();
 
-			ebf.DefaultExt = ".exe";
+			fileDialog.DefaultExt = ".exe";
 			if (File.Exists(this.txtMKVMergePath.Text))
 			{
-				ebf.InitialDirectory = new FileInfo(this.txtMKVMergePath.Text).DirectoryName;
+				fileDialog.InitialDirectory = new FileInfo(this.txtMKVMergePath.Text).DirectoryName;
 			}
-			ebf.FileName = "mkvmerge.exe";
-			ebf.Filter = "Application|*.exe; |All Files|*.*";
-			if (ebf.ShowDialog(this) == DialogResult.OK)
-				this.txtMKVMergePath.Text = ebf.FileName;
+			fileDialog.FileName = "mkvmerge.exe";
+			fileDialog.Filter = "Application|*.exe; |All Files|*.*";
+			if (fileDialog.ShowDialog(this) == DialogResult.OK)
+				this.txtMKVMergePath.Text = fileDialog.FileName;
 		}
 
 		private void chkBxSameAsStream_CheckedChanged(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace AnotherEAC3toGUI
         private bool m_imagesDownloaded = false;
         private ImageFilter m_imageFilter;
 
-        #region Eventy
+        #region Events
 
         public event ImageDownloadStartedHandler ImageDownloadStarted;
         public event ImageDownloadFinishedHandler ImageDownloadFinished;
