@@ -303,7 +303,7 @@ namespace AnotherEAC3toGUI
             {
                 // With START_PATH "C:\Rips" this gives -log="C:\Rips\log.txt". The quotes keep a
                 // path with spaces as one argument.
-                return " -log=" + '"' + AppGlobals.START_PATH + "\\log.txt" + '"';
+                return " -log=" + '"' + AppGlobals.START_PATH + "\\" + AppGlobals.LOGNAME + '"';
             }
         }
     }

@@ -133,7 +133,7 @@ namespace AnotherEAC3toGUI
                 eac3toProcess.Close();
 
                 //Load log files into EAC3toResponse
-                AppGlobals.readLogFile(Application.StartupPath + "\\log.txt");
+                AppGlobals.readLogFile(Application.StartupPath + "\\" + AppGlobals.LOGNAME);
 
                 // Log lines are joined with CRLF and no CRLF follows the last one; for example, lines
                 // "a" and "b" become "a\r\nb".

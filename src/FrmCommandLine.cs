@@ -681,15 +681,15 @@ namespace AnotherEAC3toGUI
             // plain ".mkv".
             if (trackName.Contains("h264"))
             {
-                return outputVideoStream + " h264.mkv";
+                return outputVideoStream + AppGlobals.h264File;
             }
             else if (trackName.Contains("VC-1"))
             {
-                return outputVideoStream + " VC-1.mkv";
+                return outputVideoStream + AppGlobals.VC1File;
             }
             else if (trackName.Contains("MPEG2"))
             {
-                return outputVideoStream + " MPEG2.mkv";
+                return outputVideoStream + AppGlobals.MPEG2File;
             }
             else
             {

@@ -155,7 +155,7 @@ namespace AnotherEAC3toGUI
         {
             InitializeComponent();
 
-            DirectoryInfo guiLogDir = new DirectoryInfo(Application.StartupPath + "\\" + "Logs\\GUI");
+            DirectoryInfo guiLogDir = new DirectoryInfo(Application.StartupPath + "\\" + AppGlobals.GUI_LOG_FOLDER);
             FileInfo[] logFiles = guiLogDir.GetFiles("*.txt");
             // Add each FileInfo to fileInfoList
             foreach (FileInfo fi in logFiles)
@@ -262,7 +262,7 @@ namespace AnotherEAC3toGUI
                     if (line.Length > 0)
                     {
                         // If line contains a file URL
-                        int urlIndex = line.IndexOf("[URL=file://");
+                        int urlIndex = line.IndexOf(AppGlobals.URLStartTag);
                         // A link at position 0 is not treated as a link, because the test is
                         // greater than zero.
                         if (urlIndex > 0)
@@ -274,10 +274,9 @@ namespace AnotherEAC3toGUI
                             richTextBoxEx.AppendText(newLine + "\r\nEAC3ToLog: ");
                             // Note that "\r\n" is required AFTER the inserted string to get it on the newline
 
-                            int nextUrlIndex = line.IndexOf("/URL]", urlIndex + 12);
                             // Extract link text
-                            string linkText = line.Substring(urlIndex + 12);
-                            linkText = linkText.Substring(0, linkText.IndexOf("/URL]"));
+                            string linkText = line.Substring(urlIndex + AppGlobals.URLStartTag.Length);
+                            linkText = linkText.Substring(0, linkText.IndexOf(AppGlobals.URLCloseTag));
 
                             richTextBoxEx.InsertLink(linkText);
                         }

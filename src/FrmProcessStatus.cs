@@ -104,7 +104,7 @@ namespace AnotherEAC3toGUI
                 movieSearch.MovieName = value;
                 // "*none*" is a marker value. The search is skipped, and the form shrinks to a
                 // fixed 500x300 window that shows only the status text.
-                if (value == "*none*")
+                if (value == AppGlobals.NO_MOVIE_SEARCH)
                 {
                     MinimumSize = new Size(500, 300);
                     MaximumSize = new Size(500, 300);
