@@ -111,7 +111,7 @@ namespace AnotherEAC3toGUI
                 // With no command, the tool runs without arguments and its stdout is captured. With a
                 // command it is launched through the shell, which cannot redirect output, so only the
                 // log file feeds the response.
-                m_useShell = m_EAC3toCommand == string.Empty?false:true;
+                m_useShell = m_EAC3toCommand != string.Empty;
                 ProcessStartInfo eac3toStartInfo = m_EAC3toCommand == string.Empty ? new ProcessStartInfo(new AppSettings().EAC3toPath) : new ProcessStartInfo(new AppSettings().EAC3toPath, m_EAC3toCommand);
                 eac3toStartInfo.WorkingDirectory = m_workingDirectory;
                 eac3toStartInfo.WindowStyle = ProcessWindowStyle.Hidden;

@@ -56,7 +56,7 @@ namespace AnotherEAC3toGUI
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.chkBoxDoNotRunMKVMerge = new System.Windows.Forms.CheckBox();
             this.lvStreamTracks = new System.Windows.Forms.ListView();
-            this.Track = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader(1)));
+            this.Track = new System.Windows.Forms.ColumnHeader(1);
             this.gbtnRunCommand = new AnotherEAC3toGUI.GlassButton();
             this.gbtnAddBatch = new AnotherEAC3toGUI.GlassButton();
             this.tableLayoutPanel4.SuspendLayout();

@@ -39,13 +39,13 @@ namespace AnotherEAC3toGUI
             base.SuspendLayout();
             this.pictureBox.Location = new Point(0, 0);
             this.pictureBox.Name = "pictureBox";
-            this.pictureBox.Size = new Size(0x24, 0x19);
+            this.pictureBox.Size = new Size(36, 25);
             this.pictureBox.TabIndex = 0;
             this.pictureBox.TabStop = false;
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
             this.AutoScroll = true;
-            base.ClientSize = new Size(0x259, 0x188);
+            base.ClientSize = new Size(601, 392);
             base.Controls.Add(this.pictureBox);
             base.Name = "FrmFullSizeImage";
             this.ShowIcon = false;

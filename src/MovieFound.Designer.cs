@@ -42,7 +42,7 @@ namespace AnotherEAC3toGUI
 			// txtLblMovieDescription
 			// 
 			txtLblMovieDescription.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right);
-			txtLblMovieDescription.BackColor = System.Drawing.Color.FromArgb(((int)(66)), ((int)(66)), ((int)(66)));
+			txtLblMovieDescription.BackColor = System.Drawing.Color.FromArgb(66, 66, 66);
 			txtLblMovieDescription.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			txtLblMovieDescription.ForeColor = System.Drawing.Color.White;
 			txtLblMovieDescription.Location = new System.Drawing.Point(207, 15);
@@ -56,7 +56,7 @@ namespace AnotherEAC3toGUI
 			// 
 			// txtLblMovieTitle
 			// 
-			txtLblMovieTitle.BackColor = System.Drawing.Color.FromArgb(((int)(66)), ((int)(66)), ((int)(66)));
+			txtLblMovieTitle.BackColor = System.Drawing.Color.FromArgb(66, 66, 66);
 			txtLblMovieTitle.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			txtLblMovieTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			txtLblMovieTitle.ForeColor = System.Drawing.Color.White;
@@ -72,7 +72,7 @@ namespace AnotherEAC3toGUI
 			// txtLblMultipleMovies
 			// 
 			txtLblMultipleMovies.Anchor = ((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right);
-			txtLblMultipleMovies.BackColor = System.Drawing.Color.FromArgb(((int)(66)), ((int)(66)), ((int)(66)));
+			txtLblMultipleMovies.BackColor = System.Drawing.Color.FromArgb(66, 66, 66);
 			txtLblMultipleMovies.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			txtLblMultipleMovies.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			txtLblMultipleMovies.ForeColor = System.Drawing.Color.White;
@@ -99,7 +99,7 @@ namespace AnotherEAC3toGUI
 			// 
 			AutoScaleDimensions = new System.Drawing.SizeF(9F, 18F);
 			AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			BackColor = System.Drawing.Color.FromArgb(((int)(66)), ((int)(66)), ((int)(66)));
+			BackColor = System.Drawing.Color.FromArgb(66, 66, 66);
 			Controls.Add(txtLblMultipleMovies);
 			Controls.Add(txtLblMovieTitle);
 			Controls.Add(pbPoster);

@@ -14,10 +14,9 @@ namespace AnotherEAC3toGUI
 
         public PathInfo(string path)
         {
-            bool res = Win32.GetDiskFreeSpaceEx(path, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes);
             // Throws with the last Win32 error, so the fields are never left half-filled for the
             // caller.
-            if (!res)
+            if (!Win32.GetDiskFreeSpaceEx(path, out FreeBytesAvailable, out TotalNumberOfBytes, out TotalNumberOfFreeBytes))
                 throw (new System.ComponentModel.Win32Exception());
         }
     }

@@ -156,9 +156,7 @@ namespace AnotherEAC3toGUI
                 NewHeight = MaxHeight;
             }
 
-            Image NewImage = FullsizeImage.GetThumbnailImage(NewWidth, NewHeight, null, IntPtr.Zero);
-
-            return NewImage;
+            return FullsizeImage.GetThumbnailImage(NewWidth, NewHeight, null, IntPtr.Zero);
         }
     }
 }
